@@ -6,12 +6,14 @@ namespace Plugins.Netshield
         static readonly INetshieldInterface NetshieldImpl;
 
         /// <summary>
-        /// The static constructor always picks the Windows version, so on every platform calls go
-        /// to the native "netshield" library and fail if it cannot be loaded.
+        /// The Windows version calls the native "netshield" library; other systems get the no-op one.
         /// </summary>
         static Netshield()
         {
-            NetshieldImpl = new Netshield4Windows();
+            if (System.OperatingSystem.IsWindows())
+                NetshieldImpl = new Netshield4Windows();
+            else
+                NetshieldImpl = new Netshield4Others();
         }
         /// <summary>
         /// 初始化，在游戏启动时调用

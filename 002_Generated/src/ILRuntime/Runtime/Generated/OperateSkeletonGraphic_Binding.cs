@@ -183,6 +183,35 @@ namespace ILRuntime.Runtime.Generated
             return __ret;
         }
 
+        /// <summary>
+        /// Five slots: this at esp-5, track index at esp-4, name at esp-3, loop flag at esp-2,
+        /// delay at esp-1; the float travels as its bits in Value.
+        /// </summary>
+        static StackObject* AddAnimation_5(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* ptr_of_this_method;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 5);
+
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @delay = *(float*)&ptr_of_this_method->Value;
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            System.Boolean @isLoop = ptr_of_this_method->Value == 1;
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 3);
+            System.String @strname = (System.String)typeof(System.String).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 4);
+            System.Int32 @index = ptr_of_this_method->Value;
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 5);
+            global::OperateSkeletonGraphic instance_of_this_method = (global::OperateSkeletonGraphic)typeof(global::OperateSkeletonGraphic).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            instance_of_this_method.AddAnimation(@index, @strname, @isLoop, @delay);
+
+            return __ret;
+        }
+
 
         static object get__SkeletonOver_0(ref object o)
         {

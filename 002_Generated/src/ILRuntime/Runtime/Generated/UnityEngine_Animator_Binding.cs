@@ -141,6 +141,50 @@ namespace ILRuntime.Runtime.Generated
             return ILIntepreter.PushObject(ptr_this_2, __mStack, result_of_this_method);
         }
         /// <summary>
+        /// Four slots: the instance at esp-4, the name at esp-3, the layer at esp-2 and the
+        /// normalized time, as float bits, at esp-1.
+        /// </summary>
+        static StackObject* Play_3(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* ptr_this_4 = ILIntepreter.Minus(__esp, 4);
+
+            StackObject* ptr_normalizedTime_7 = ILIntepreter.Minus(__esp, 1);
+            System.Single normalizedTime_7 = *(float*)&ptr_normalizedTime_7->Value;
+
+            StackObject* ptr_layer_6 = ILIntepreter.Minus(__esp, 2);
+            System.Int32 layer_6 = ptr_layer_6->Value;
+
+            StackObject* ptr_stateName_5 = ILIntepreter.Minus(__esp, 3);
+            System.String stateName_5 = (System.String)typeof(System.String).CheckCLRTypes(StackObject.ToObject(ptr_stateName_5, __domain, __mStack));
+            __intp.Free(ptr_stateName_5);
+
+            ptr_this_4 = ILIntepreter.Minus(__esp, 4);
+            UE.Animator this_4 = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_this_4, __domain, __mStack));
+            __intp.Free(ptr_this_4);
+            this_4.Play(stateName_5, layer_6, normalizedTime_7);
+
+            return ptr_this_4;
+        }
+        /// <summary>
+        /// The property setter takes the instance at esp-2 and the speed, as float bits, at esp-1.
+        /// </summary>
+        static StackObject* set_speed_4(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+
+            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
+            System.Single value_2 = *(float*)&ptr_value_2->Value;
+
+            ptr_value_2 = ILIntepreter.Minus(__esp, 2);
+            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
+            __intp.Free(ptr_value_2);
+
+            instance_of_this_method.speed = value_2;
+
+            return ptr_value_2;
+        }
+        /// <summary>
         /// Three slots: the instance at esp-3, the name at esp-2 and the value at esp-1. They are
         /// read from the top of the stack downward.
         /// </summary>

@@ -49,5 +49,24 @@ namespace ILRuntime.Runtime.Generated
 
             return ptr_GetTotalCount + 1;
         }
+
+        /// <summary>
+        /// The instance slot is reused for the result, written as the bits of a float.
+        /// </summary>
+        static StackObject* get_progress_1(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+
+            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
+            UE.AsyncOperation instance_of_this_method = (UE.AsyncOperation)typeof(UE.AsyncOperation).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
+            __intp.Free(ptr_value_2);
+
+            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 1);
+            float obj = instance_of_this_method.progress;
+            ptr_GetTotalCount->ObjectType = ObjectTypes.Float;
+            *(float*)&ptr_GetTotalCount->Value = obj;
+
+            return ptr_GetTotalCount + 1;
+        }
     }
 }

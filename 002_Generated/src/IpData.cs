@@ -1,0 +1,9 @@
+using System;
+
+namespace NetLib
+{
+    [Serializable]
+    public class IpData
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ScrollNumber : MonoBehaviour
+{
+    public int LastTarget;
+}
