@@ -8,17 +8,20 @@ using UnityEngine;
 
 class Program
 {
-    static void Main()
+    static void Main(string[] args)
     {
         Netshield.Init();
         var app = new ILRuntime.Runtime.Enviorment.AppDomain();
         CLRBindings.Initialize(app);
 
-        // The boot object, loaded inactive so that its fields are set before Awake.
+        // The boot object, loaded inactive so that its fields (the IpCsf switch from the command line)
+        // are set before Awake.
         var boot = new GameObject("GameStats");
         boot.SetActive(false);
         boot.AddComponent<Updater>();
-        boot.AddComponent<GameStats>().GameDebug = true;
+        var stats = boot.AddComponent<GameStats>();
+        stats.GameDebug = true;
+        stats.IpCsf = Array.IndexOf(args, "IpCsf") >= 0;
         boot.SetActive(true);
 
         var clock = System.Diagnostics.Stopwatch.StartNew();

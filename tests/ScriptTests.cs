@@ -103,6 +103,21 @@ public class ScriptTests
     }
 
     [Fact]
+    public void FindYinYongLeavesOutDestroyedObjects()
+    {
+        GameObject root = Scene.Make("Root");
+        var box = root.AddComponent<PirateShipBox>();
+        box.Go_Glow = Scene.Make("glow", root);
+        box.Go_LiZi = Scene.Make("lizi", root);
+        Object.Destroy(box.Go_Glow);
+
+        string log = Scene.Log(() => FindYinYong.PrintFieldInfo(box, root.transform));
+
+        Assert.DoesNotContain("Go_Glow", log);
+        Assert.Contains("Go_LiZi=this.transform.Find(\"lizi\").gameObject;", log);
+    }
+
+    [Fact]
     public void FlickerTogglesItsFirstChildAtOnceThenEveryPeriod()
     {
         GameObject flicker = Scene.Make("flicker");

@@ -50,6 +50,22 @@ public class SpineTests
     }
 
     [Fact]
+    public void SkeletonGraphicAddedToAnEmptyTrackWaitsOutItsDelay()
+    {
+        GameObject go = Scene.Make("delayed");
+        Skeleton<SkeletonGraphic>(go);
+        var operate = go.AddComponent<OperateSkeletonGraphic>();
+        var done = new List<string>();
+        operate._SkeletonOver = done.Add;
+
+        operate.AddAnimation(2, "open", false, 1.5f);
+        Scene.Frames(7, 0.25f);
+        Assert.Empty(done);
+        Scene.Frames(1, 0.25f);
+        Assert.Equal(new[] { "open" }, done);
+    }
+
+    [Fact]
     public void SkeletonGraphicQueuesReskinsAndReleases()
     {
         GameObject go = Scene.Make("graphic");

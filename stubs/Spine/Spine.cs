@@ -80,13 +80,15 @@ namespace Spine
             return entry;
         }
 
-        // A delay of 0 or less counts from the end of the entry before it.
+        // A delay of 0 or less counts from the end of the entry before it; on an empty track the
+        // entry starts once its delay is over.
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
             if (GetCurrent(trackIndex) == null)
             {
                 TrackEntry first = SetAnimation(trackIndex, animationName, loop);
                 first.Delay = delay;
+                first.TrackTime = -Math.Max(delay, 0);
                 return first;
             }
             List<TrackEntry> queue = tracks[trackIndex];
@@ -128,7 +130,7 @@ namespace Spine
         static int Loops(TrackEntry entry)
         {
             float duration = entry.Animation.Duration;
-            int loops = duration > 0 ? (int)(entry.TrackTime / duration) : 0;
+            int loops = duration > 0 && entry.TrackTime > 0 ? (int)(entry.TrackTime / duration) : 0;
             return entry.Loop ? loops : Math.Min(loops, 1);
         }
 

@@ -110,11 +110,11 @@ namespace UnityEngine
                 {
                     Destroy(child.gameObject);
                 }
+                gameObject.transform.parent?.children.Remove(gameObject.transform);
                 foreach (Component component in gameObject.components.ToArray())
                 {
                     Destroy(component);
                 }
-                gameObject.transform.parent?.children.Remove(gameObject.transform);
             }
             else if (obj is MonoBehaviour behaviour)
             {

@@ -12,6 +12,29 @@ namespace UnityEngine
 
         public virtual string name { get; set; }
 
+        // A destroyed object compares equal to null, as in Unity; `?.` and `is null` stay reference tests.
+        public static bool operator ==(Object x, Object y)
+        {
+            bool xNull = (object)x == null || x.destroyed;
+            bool yNull = (object)y == null || y.destroyed;
+            return xNull || yNull ? xNull && yNull : ReferenceEquals(x, y);
+        }
+
+        public static bool operator !=(Object x, Object y)
+        {
+            return !(x == y);
+        }
+
+        public override bool Equals(object other)
+        {
+            return (other == null || other is Object) && this == other as Object;
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
         public static void Destroy(Object obj)
         {
             Engine.Destroy(obj);
