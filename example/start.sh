@@ -5,11 +5,12 @@ set -e
 cd "$(dirname "$0")/.."
 port=${PORT:-8642}
 dotnet build example -nologo -v q
-# A short-lived certificate for the bucket's host, which the server shows and the example trusts.
+# A short-lived certificate for the mirrors' and the bucket's hosts, which the server shows and the
+# example trusts.
 certs=$(mktemp -d)
 trap 'rm -rf "$certs"' EXIT
 openssl req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=res-bucket.example \
-    -addext subjectAltName=DNS:res-bucket.example -keyout "$certs/key.pem" -out "$certs/cert.pem" 2>/dev/null
+    -addext subjectAltName=DNS:res-bucket.example,DNS:*.sample-game.example -keyout "$certs/key.pem" -out "$certs/cert.pem" 2>/dev/null
 python3 stubs/ResourceServer/server.py example/data "$port" "$certs/cert.pem" "$certs/key.pem" 2>/dev/null &
 server=$!
 trap 'kill $server; rm -rf "$certs"' EXIT

@@ -120,6 +120,19 @@ public class FishTests
         Assert.Equal(0.5f, state.normalizedTime);
     }
 
+    [Theory]
+    [InlineData(typeof(CtGoFishSpineAnimation))]
+    [InlineData(typeof(CtGoFishSpineGraphic))]
+    public void SpineFishSeeksTheTrackInSeconds(Type kind)
+    {
+        CtGoFish fish = Make(kind);
+
+        fish.SetAniTime("die", 1.5f);
+
+        Assert.True(IsPlaying(fish, "die"));
+        Assert.Equal(1.5f, Spine(fish).AnimationState.GetCurrent(0).TrackTime);
+    }
+
     [Fact]
     public void LegacyFishSeeksOnlyTheFirstAnimationInSeconds()
     {

@@ -4,6 +4,8 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using JEngine.Core;
 using NetLib;
 using UnityEngine;
@@ -59,7 +61,19 @@ public class GameStatsTests
             root = Path.GetDirectoryName(root.TrimEnd('/'));
         }
         int port = FreePort();
-        using Process server = Process.Start(new ProcessStartInfo("python3", "stubs/ResourceServer/server.py example/data " + port) { WorkingDirectory = root, RedirectStandardError = true });
+        // The mirrors answer over TLS with a short-lived certificate that this user trusts meanwhile.
+        using RSA key = RSA.Create(2048);
+        var request = new CertificateRequest("CN=res1.sample-game.example", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var names = new SubjectAlternativeNameBuilder();
+        names.AddDnsName("res1.sample-game.example");
+        request.CertificateExtensions.Add(names.Build());
+        using X509Certificate2 cert = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
+        string pem = Path.GetTempFileName();
+        File.WriteAllText(pem, cert.ExportCertificatePem() + "\n" + key.ExportPkcs8PrivateKeyPem());
+        using Process server = Process.Start(new ProcessStartInfo("python3", $"stubs/ResourceServer/server.py example/data {port} {pem} {pem}") { WorkingDirectory = root, RedirectStandardError = true });
+        using var trusted = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+        trusted.Open(OpenFlags.ReadWrite);
+        trusted.Add(cert);
         try
         {
             Run(5, () => { try { new TcpClient("127.0.0.1", port).Dispose(); return true; } catch (SocketException) { return false; } });
@@ -80,6 +94,8 @@ public class GameStatsTests
         finally
         {
             server.Kill();
+            trusted.Remove(cert);
+            File.Delete(pem);
             Screen.SetResolution(1280, 720, true);
             Screen.safeArea = default;
         }

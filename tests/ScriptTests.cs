@@ -86,6 +86,7 @@ public class ScriptTests
     {
         public ArtNum num;
         public Transform[] marks;
+        public GameObject[] parts;
     }
 
     [Fact]
@@ -93,13 +94,14 @@ public class ScriptTests
     {
         GameObject root = Scene.Make("Root");
         GameObject panel = Scene.Make("Panel", root);
-        var fields = new Fields { num = Scene.Make("num", panel).AddComponent<ArtNum>(), marks = new[] { null, panel.transform } };
+        var fields = new Fields { num = Scene.Make("num", panel).AddComponent<ArtNum>(), marks = new[] { null, panel.transform }, parts = new[] { null, panel } };
 
         string log = Scene.Log(() => FindYinYong.PrintFieldInfo(fields, root.transform));
 
         Assert.Contains("num=this.transform.Find(\"Panel/num\").GetComponent<ArtNum>();", log);
         Assert.Contains("marks[1]=this.transform.Find(\"Panel\");", log);
         Assert.DoesNotContain("marks[0]", log);
+        Assert.Contains("parts[1]=this.transform.Find(\"Panel\").gameObject;", log);
     }
 
     [Fact]

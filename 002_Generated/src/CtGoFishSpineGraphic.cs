@@ -40,7 +40,8 @@ public class CtGoFishSpineGraphic : CtGoFish
         {
             return;
         }
-        AllSkinned.AnimationState.SetAnimation(0, aniName, true);
+        // The track time is in seconds.
+        AllSkinned.AnimationState.SetAnimation(0, aniName, true).TrackTime = time;
     }
 
     public override void SetAniTimeSpeed(float speed)

@@ -185,7 +185,7 @@ public static class FindYinYong
                     for (int i = 0; i < go.Length; i++)
                     {
                         string str = "";
-                        if (go[i].transform==null)
+                        if (go[i]==null)
                         {
                             continue;
                         }

@@ -32,17 +32,17 @@ public class GameStats : MonoBehaviour
     public GameStats()
     {
         List<string> s = new List<string>();
-        s.Add("http://res1.sample-game.example/appres");
-        s.Add("http://mirror02.example/appres");
-        s.Add("http://mirror03.example/appres");
-        s.Add("http://mirror04.example/appres");
-        s.Add("http://mirror05.example/appres");
-        s.Add("http://mirror06.example/appres");
-        s.Add("http://mirror07.example/appres");
-        s.Add("http://mirror08.example/appres");
-        s.Add("http://mirror09.example/appres");
-        s.Add("http://mirror10.example/appres");
-        s.Add("http://mirror11.example/appres");
+        s.Add("https://res1.sample-game.example/appres");
+        s.Add("https://mirror02.example/appres");
+        s.Add("https://mirror03.example/appres");
+        s.Add("https://mirror04.example/appres");
+        s.Add("https://mirror05.example/appres");
+        s.Add("https://mirror06.example/appres");
+        s.Add("https://mirror07.example/appres");
+        s.Add("https://mirror08.example/appres");
+        s.Add("https://mirror09.example/appres");
+        s.Add("https://mirror10.example/appres");
+        s.Add("https://mirror11.example/appres");
         allLoclList = s;
         allTmpList = new List<string>() { };
     }
@@ -124,6 +124,7 @@ public class GameStats : MonoBehaviour
                 }
             }
         }
+        www.Dispose();
     }
     IEnumerator ReadWWWText(string urlBase, string url)
     {
@@ -156,6 +157,7 @@ public class GameStats : MonoBehaviour
                 }
             }
         }
+        www.Dispose();
     }
     IEnumerator ReadText(string urlBase, string url)
     {

@@ -14,7 +14,7 @@ public class LightmapSetting : MonoBehaviour
             LightmapData lightmapData = new LightmapData();
             //赋值光照贴图的亮度和方向
             lightmapData.lightmapColor = lightmapTex[i];
-            lightmapData.lightmapDir = lightmapDir[i];
+            lightmapData.lightmapDir = i < lightmapDir.Length ? lightmapDir[i] : null;
             lightmaps[i] = lightmapData;
         }
         //加载好光照贴图以后，就会根据 MeshRenderer 的 lightmapIndex 和 lightmapScaleOffset 信息

@@ -35,7 +35,7 @@ namespace Spine
 
         public float Delay { get; internal set; }
 
-        public float TrackTime { get; internal set; }
+        public float TrackTime { get; set; }
     }
 
     public class Skeleton

@@ -6,7 +6,7 @@ using UnityEngine.Networking;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly UnityWebRequest request;
 
@@ -29,6 +29,11 @@ namespace UnityEngine
         public string text
         {
             get { return request.downloadHandler.text; }
+        }
+
+        // HttpClient has already let go of the response; nothing more is held.
+        public void Dispose()
+        {
         }
     }
 }
