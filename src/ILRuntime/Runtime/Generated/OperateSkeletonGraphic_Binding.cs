@@ -81,22 +81,22 @@ namespace ILRuntime.Runtime.Generated
 
             ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
             // Booleans travel as integers on the stack; only the value 1 reads as true.
-            System.Boolean @_IsTaFangXiang = ptr_of_this_method->Value == 1;
+            System.Boolean @isLoop = ptr_of_this_method->Value == 1;
             ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
-            System.String @aniName = (System.String)typeof(System.String).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            System.String @strname = (System.String)typeof(System.String).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             // Object arguments hold a slot in the managed stack that must be released; value types
             // such as the int and bool need no Free.
             __intp.Free(ptr_of_this_method);
 
             ptr_of_this_method = ILIntepreter.Minus(__esp, 3);
-            System.Int32 @_StartTrackIndex = ptr_of_this_method->Value;
+            System.Int32 @index = ptr_of_this_method->Value;
             ptr_of_this_method = ILIntepreter.Minus(__esp, 4);
             global::OperateSkeletonGraphic instance_of_this_method = (global::OperateSkeletonGraphic)typeof(global::OperateSkeletonGraphic).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             // A null instance from the script surfaces here as a NullReferenceException inside the
             // native call.
-            instance_of_this_method.SetAnimation(@_StartTrackIndex, @aniName, @_IsTaFangXiang);
+            instance_of_this_method.SetAnimation(@index, @strname, @isLoop);
 
             return __ret;
         }
@@ -154,12 +154,12 @@ namespace ILRuntime.Runtime.Generated
             StackObject* __ret = ILIntepreter.Minus(__esp, 2);
 
             ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
-            System.Boolean @serialized = ptr_of_this_method->Value == 1;
+            System.Boolean @overwrite = ptr_of_this_method->Value == 1;
             ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
             global::OperateSkeletonGraphic instance_of_this_method = (global::OperateSkeletonGraphic)typeof(global::OperateSkeletonGraphic).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
-            instance_of_this_method.Initialize(@serialized);
+            instance_of_this_method.Initialize(@overwrite);
 
             return __ret;
         }

@@ -84,13 +84,13 @@ namespace ILRuntime.Runtime.Generated
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             // The int lives inline in the slot, so there is no Free call for it. Only the instance
             // slot below it is freed.
-            System.Int32 @Nexp = ptr_of_this_method->Value;
+            System.Int32 @nGeShu = ptr_of_this_method->Value;
 
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
             var instance_of_this_method = (global::ShowBeiScript)typeof(global::ShowBeiScript).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
-            instance_of_this_method.SetOneLight(Nexp);
+            instance_of_this_method.SetOneLight(nGeShu);
             return __ret;
         }
     }

@@ -173,16 +173,16 @@ namespace ILRuntime.Runtime.Generated
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
-            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
-            System.Single value_2 = *(float*)&ptr_value_2->Value;
+            StackObject* ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single value_2 = *(float*)&ptr_of_this_method->Value;
 
-            ptr_value_2 = ILIntepreter.Minus(__esp, 2);
-            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
             instance_of_this_method.speed = value_2;
 
-            return ptr_value_2;
+            return ptr_of_this_method;
         }
         /// <summary>
         /// Three slots: the instance at esp-3, the name at esp-2 and the value at esp-1. They are
@@ -233,24 +233,24 @@ namespace ILRuntime.Runtime.Generated
 
         /// <summary>
         /// The property setter takes two slots: the instance at esp-2 and the new controller at
-        /// esp-1. ptr_value_2 is reused for both.
+        /// esp-1. ptr_of_this_method is reused for both.
         /// </summary>
         static StackObject* set_runtimeAnimatorController_7(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
-            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
-            UE.RuntimeAnimatorController value_2 = (UE.RuntimeAnimatorController)typeof(UE.RuntimeAnimatorController).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            StackObject* ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UE.RuntimeAnimatorController value_2 = (UE.RuntimeAnimatorController)typeof(UE.RuntimeAnimatorController).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
-            ptr_value_2 = ILIntepreter.Minus(__esp, 2);
-            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
             instance_of_this_method.runtimeAnimatorController = value_2;
 
             // The setter returns nothing, so the instance slot becomes the new stack top.
-            return ptr_value_2;
+            return ptr_of_this_method;
         }
 
         /// <summary>
@@ -268,25 +268,24 @@ namespace ILRuntime.Runtime.Generated
 
             // The hash overwrites the slot the string came from: one argument goes in and one
             // integer comes out.
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 1);
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
-            ptr_GetTotalCount->Value = obj;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            __ret->ObjectType = ObjectTypes.Integer;
+            __ret->Value = obj;
 
             // The return points one past the result, so the result is left on top of the stack.
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
 
         static StackObject* HasState_9(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
-            // Despite its name, animSetId_3 holds the top argument, which is the second parameter
-            // of HasState.
-            StackObject* ptr_animSetId_3 = ILIntepreter.Minus(__esp, 1);
-            System.Int32 animSetId_3 = ptr_animSetId_3->Value;
+            // The top argument is HasState's second parameter, the state ID.
+            StackObject* ptr_stateID_3 = ILIntepreter.Minus(__esp, 1);
+            System.Int32 stateID_3 = ptr_stateID_3->Value;
 
-            StackObject* ptr_animStateId_4 = ILIntepreter.Minus(__esp, 2);
-            System.Int32 animStateId_4 = ptr_animStateId_4->Value;
+            StackObject* ptr_layerIndex_4 = ILIntepreter.Minus(__esp, 2);
+            System.Int32 layerIndex_4 = ptr_layerIndex_4->Value;
 
             // There are three slots, and the result goes into the lowest one, the instance slot at
             // esp-3.
@@ -294,14 +293,14 @@ namespace ILRuntime.Runtime.Generated
             UE.Animator this_2 = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_this_2, __domain, __mStack));
             __intp.Free(ptr_this_2);
 
-            bool has = this_2.HasState(animStateId_4, animSetId_3);
+            bool has = this_2.HasState(layerIndex_4, stateID_3);
 
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 3);
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 3);
+            __ret->ObjectType = ObjectTypes.Integer;
             // A bool result is pushed as Integer 1 or 0, the same encoding the SetBool binding
             // reads.
-            ptr_GetTotalCount->Value = has ? 1 : 0;
-            return ptr_GetTotalCount + 1;
+            __ret->Value = has ? 1 : 0;
+            return __ret + 1;
         }
 
         static StackObject* get_runtimeAnimatorController_10(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
@@ -310,12 +309,12 @@ namespace ILRuntime.Runtime.Generated
 
             // A property getter has only the instance slot, and that slot is replaced by the
             // returned controller.
-            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
-            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            StackObject* ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UE.Animator instance_of_this_method = (UE.Animator)typeof(UE.Animator).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
             var result_of_this_method = instance_of_this_method.runtimeAnimatorController;
-            return ILIntepreter.PushObject(ptr_value_2, __mStack, result_of_this_method);
+            return ILIntepreter.PushObject(ptr_of_this_method, __mStack, result_of_this_method);
         }
     }
 }

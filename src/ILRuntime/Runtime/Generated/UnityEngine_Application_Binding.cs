@@ -46,15 +46,15 @@ namespace ILRuntime.Runtime.Generated
 
             // Minus(esp, 0) is the first free slot, because a static getter with no arguments
             // consumes nothing.
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 0);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 0);
             bool obj = UE.Application.isEditor;
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
+            __ret->ObjectType = ObjectTypes.Integer;
             // The bool is pushed as Integer 1 or 0.
-            ptr_GetTotalCount->Value = obj ? 1 : 0;
+            __ret->Value = obj ? 1 : 0;
 
             // Returning one past the written slot grows the stack by one, which is the return
             // value.
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
 
         static StackObject* get_targetFrameRate_1(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
@@ -62,12 +62,12 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
 
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 0);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 0);
             int obj = UE.Application.targetFrameRate;
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
-            ptr_GetTotalCount->Value = obj;
+            __ret->ObjectType = ObjectTypes.Integer;
+            __ret->Value = obj;
 
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
 
         static StackObject* get_isPlaying_2(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
@@ -75,12 +75,12 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
 
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 0);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 0);
             bool obj = UE.Application.isPlaying;
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
-            ptr_GetTotalCount->Value = obj ? 1 : 0;
+            __ret->ObjectType = ObjectTypes.Integer;
+            __ret->Value = obj ? 1 : 0;
 
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
 
         static StackObject* Quit_3(ILIntepreter __intp, StackObject* __esp, UncheckedList<object> __mStack, CLRMethod __method, bool isNewObj)
@@ -90,11 +90,11 @@ namespace ILRuntime.Runtime.Generated
 
 
             // Quit takes no arguments and returns nothing, so the stack top is returned unchanged.
-            StackObject* ptr_this_0 = ILIntepreter.Minus(__esp, 0);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 0);
             UE.Application.Quit();
 
 
-            return ptr_this_0;
+            return __ret;
         }
     }
 }

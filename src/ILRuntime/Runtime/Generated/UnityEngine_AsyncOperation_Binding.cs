@@ -37,17 +37,17 @@ namespace ILRuntime.Runtime.Generated
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
-            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
-            UE.AsyncOperation instance_of_this_method = (UE.AsyncOperation)typeof(UE.AsyncOperation).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            StackObject* ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UE.AsyncOperation instance_of_this_method = (UE.AsyncOperation)typeof(UE.AsyncOperation).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 1);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
             bool obj = instance_of_this_method.isDone;
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Integer;
+            __ret->ObjectType = ObjectTypes.Integer;
             // isDone is pushed as Integer 1 or 0.
-            ptr_GetTotalCount->Value = obj ? 1 : 0;
+            __ret->Value = obj ? 1 : 0;
 
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
 
         /// <summary>
@@ -57,16 +57,16 @@ namespace ILRuntime.Runtime.Generated
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
 
-            StackObject* ptr_value_2 = ILIntepreter.Minus(__esp, 1);
-            UE.AsyncOperation instance_of_this_method = (UE.AsyncOperation)typeof(UE.AsyncOperation).CheckCLRTypes(StackObject.ToObject(ptr_value_2, __domain, __mStack));
-            __intp.Free(ptr_value_2);
+            StackObject* ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UE.AsyncOperation instance_of_this_method = (UE.AsyncOperation)typeof(UE.AsyncOperation).CheckCLRTypes(StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
 
-            StackObject* ptr_GetTotalCount = ILIntepreter.Minus(__esp, 1);
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
             float obj = instance_of_this_method.progress;
-            ptr_GetTotalCount->ObjectType = ObjectTypes.Float;
-            *(float*)&ptr_GetTotalCount->Value = obj;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = obj;
 
-            return ptr_GetTotalCount + 1;
+            return __ret + 1;
         }
     }
 }
