@@ -100,7 +100,7 @@ public class CtGoFishAnimator : CtGoFish
             else
                 AllSkinned.materials[0].SetFloat("_CutoffIce", fCutoff);
         }
-        catch (Exception e)
+        catch (Exception)
         {
 
         }

@@ -104,7 +104,7 @@ public class CtGoFishAnimatorMts : CtGoFish
             else
                 AllSkinned.materials[0].SetFloat("_CutoffIce", fCutoff);
         }
-        catch (Exception e)
+        catch (Exception)
         {
 
         }

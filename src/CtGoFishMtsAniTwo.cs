@@ -60,11 +60,8 @@ public class CtGoFishMtsAniTwo : CtGoFish
         }
         // Animation.clip is each component's default clip, so the speed goes to that clip's state,
         // which may not be the one currently playing.
-        var currentAni = Ani.clip.name;
-        Ani[currentAni].speed = speed;
-
-        var currentAni2 = Ani2.clip.name;
-        Ani2[currentAni2].speed = speed;
+        Ani[Ani.clip.name].speed = speed;
+        Ani2[Ani2.clip.name].speed = speed;
     }
 
     public override void SetBeHitColor(float fBeHitTime)

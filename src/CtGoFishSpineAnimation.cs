@@ -95,7 +95,7 @@ public class CtGoFishSpineAnimation : CtGoFish
             // tint, and the next SetBeHitColor sets alpha back to 1.
             AllSkinned.Skeleton.SetColor(new Color(1, 1, 1, 1 - fCutoff));
         }
-        catch (Exception e)
+        catch (Exception)
         {
 
         }

@@ -92,7 +92,7 @@ public class CtGoFishSpineGraphic : CtGoFish
             // SetBeHitColor sets alpha back to 1.
             AllSkinned.Skeleton.SetColor(new Color(1, 1, 1, 1 - fCutoff));
         }
-        catch (Exception e)
+        catch (Exception)
         {
 
         }

@@ -184,12 +184,11 @@ public static class FindYinYong
                     GameObject[] go = o as GameObject[];
                     for (int i = 0; i < go.Length; i++)
                     {
-                        string str = "";
                         if (go[i]==null)
                         {
                             continue;
                         }
-                        string strpath = DiGuiChazhao(str, go[i].transform, trasParent);
+                        string strpath = DiGuiChazhao("", go[i].transform, trasParent);
                         string strEvents = string.Format(fieldInfo.Name + "[" + i.ToString() + "]=this.transform.Find(\"" + strpath + "\").gameObject;");
                         Allstring = Allstring + "\n" + strEvents;
                     }

@@ -31,19 +31,18 @@ public class GameStats : MonoBehaviour
 
     public GameStats()
     {
-        List<string> s = new List<string>();
-        s.Add("https://res1.sample-game.example/appres");
-        s.Add("https://mirror02.example/appres");
-        s.Add("https://mirror03.example/appres");
-        s.Add("https://mirror04.example/appres");
-        s.Add("https://mirror05.example/appres");
-        s.Add("https://mirror06.example/appres");
-        s.Add("https://mirror07.example/appres");
-        s.Add("https://mirror08.example/appres");
-        s.Add("https://mirror09.example/appres");
-        s.Add("https://mirror10.example/appres");
-        s.Add("https://mirror11.example/appres");
-        allLoclList = s;
+        allLoclList = new List<string>();
+        allLoclList.Add("https://res1.sample-game.example/appres");
+        allLoclList.Add("https://mirror02.example/appres");
+        allLoclList.Add("https://mirror03.example/appres");
+        allLoclList.Add("https://mirror04.example/appres");
+        allLoclList.Add("https://mirror05.example/appres");
+        allLoclList.Add("https://mirror06.example/appres");
+        allLoclList.Add("https://mirror07.example/appres");
+        allLoclList.Add("https://mirror08.example/appres");
+        allLoclList.Add("https://mirror09.example/appres");
+        allLoclList.Add("https://mirror10.example/appres");
+        allLoclList.Add("https://mirror11.example/appres");
         allTmpList = new List<string>() { };
     }
     private void Awake()
@@ -196,8 +195,7 @@ public class GameStats : MonoBehaviour
     {
         try
         {
-            var jd = JsonMapper.ToObject(strtext);
-            return jd;
+            return JsonMapper.ToObject(strtext);
         }
         catch (Exception)
         {
@@ -237,12 +235,6 @@ public class GameStats : MonoBehaviour
 
     public void DnsJx(string strIp)
     {
-        IPAddress[] mappedIP;
-
-        IPHostEntry mappedHost = Dns.GetHostEntry(strIp);
-
-        mappedIP = mappedHost.AddressList;
-
-        ipString = mappedIP[0].ToString();
+        ipString = Dns.GetHostEntry(strIp).AddressList[0].ToString();
     }
 }
